@@ -21,8 +21,7 @@ namespace BrariVan.Tool.UserPermissionsTool
 			{
 				// The resource key is the base key with the current culture name appended; the
 				// constant is the fallback text when no localized string is found.
-				string errorMessage = SystemUtility.GetErrorResourceString(InvalidParametersKeyName + Thread.CurrentThread.CurrentCulture.Name, InvalidParameters);
-				userPermissionsTool.ErrorMessage = errorMessage;
+				userPermissionsTool.ErrorMessage = SystemUtility.GetErrorResourceString(InvalidParametersKeyName + Thread.CurrentThread.CurrentCulture.Name, InvalidParameters);
 				retVal = (int)UserPermissionsToolResultCode.InvalidParameters;
 			}
 			else
