@@ -30,7 +30,7 @@ namespace BrariVan.Tool.UserPermissionsTool
 			}
 
 			// Only a nonzero result writes the error file, so success leaves it untouched.
-			if (retVal != 0)
+			if (retVal != (int)UserPermissionsToolResultCode.Success)
 			{
 				// write error to error file
 				UserPermissionsToolLauncher.WriteErrorToErrorFile(userPermissionsTool.ErrorMessage);
